@@ -1,0 +1,7 @@
+using UnityEngine;
+
+[CreateAssetMenu(fileName = "NewStoryScene", menuName = "Data/New Story Scene")]
+[System.Serializable]
+public class StoryScene : GameScene
+{
+}
