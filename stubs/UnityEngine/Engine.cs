@@ -46,25 +46,27 @@ public static class Engine
     private static void Collide(GameObject self, GameObject other, Collider2D otherCollider, Vector2 normal)
     {
         Collision2D collision = new Collision2D { gameObject = other, collider = otherCollider, contacts = new[] { new ContactPoint2D { normal = normal } } };
-        foreach (Component component in self.components.ToArray())
-        {
-            if (component is MonoBehaviour behaviour && behaviour != null && behaviour.enabled)
-            {
-                Send(behaviour, "OnCollisionEnter2D", collision);
-            }
-        }
+        Each(self, behaviour => Send(behaviour, "OnCollisionEnter2D", collision));
     }
 
     private static void Each(Action<MonoBehaviour> send)
     {
         foreach (GameObject go in GameObject.live.ToArray())
         {
-            foreach (Component component in go.components.ToArray())
+            Each(go, send);
+        }
+    }
+
+    /// <summary>
+    /// Sends to the object's enabled behaviours that are still alive when their turn comes.
+    /// </summary>
+    private static void Each(GameObject go, Action<MonoBehaviour> send)
+    {
+        foreach (Component component in go.components.ToArray())
+        {
+            if (component is MonoBehaviour behaviour && behaviour != null && behaviour.enabled && go.activeSelf)
             {
-                if (component is MonoBehaviour behaviour && behaviour != null && behaviour.enabled && go.activeSelf)
-                {
-                    send(behaviour);
-                }
+                send(behaviour);
             }
         }
     }
