@@ -30,7 +30,8 @@ public class SpriteController : MonoBehaviour
     }
     public void Move(Vector2 coords, float speed)
     {
-        // Each call starts another coroutine. Earlier moves keep running alongside it.
+        // A new move replaces any earlier one still running.
+        StopAllCoroutines();
         StartCoroutine(MoveCoroutine(coords, speed));
     }
     private IEnumerator MoveCoroutine(Vector2 coords, float speed)

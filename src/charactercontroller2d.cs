@@ -24,11 +24,20 @@ public class charactercontroller2d : MonoBehaviour
         {
             rb.AddForce(new Vector2(0, jumpForce), ForceMode2D.Impulse);
             animator.SetBool("isJumping", true);
+            isGrounded = false;
         }
 
         if (isGrounded)
         {
             animator.SetBool("isJumping", false);
+        }
+    }
+
+    void OnCollisionEnter2D(Collision2D collision)
+    {
+        if (collision.gameObject.CompareTag("Ground"))
+        {
+            isGrounded = true;
         }
     }
 }

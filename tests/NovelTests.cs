@@ -58,6 +58,12 @@ public class NovelTests : EngineTest
         Frames(10);
         Assert.Equal(new Vector3(110f, 20f, 0f), portrait.transform.localPosition);
 
+        controller.Move(new Vector2(300f, 20f), 1f);
+        Frames(1);
+        controller.Move(new Vector2(0f, 20f), 1f);
+        Frames(20);
+        Assert.Equal(new Vector3(0f, 20f, 0f), portrait.transform.localPosition);
+
         controller.SwitchSprite(first);
         Assert.False(change.isSwitched);
         controller.SwitchSprite(second);

@@ -59,7 +59,7 @@ public class PlatformerTests : EngineTest
     }
 
     [Fact]
-    public void CharacterControllerWalksWithTheAxisAndJumpsOncePerPress()
+    public void CharacterControllerWalksWithTheAxisAndJumpsAgainOnlyAfterLanding()
     {
         GameObject player = Make("Player");
         Rigidbody2D body = player.AddComponent<Rigidbody2D>();
@@ -77,6 +77,13 @@ public class PlatformerTests : EngineTest
         Input.SetButton("Jump", true);
         Frames(1);
         Assert.False(animator.GetBool("IsWalking"));
+        Assert.True(animator.GetBool("isJumping"));
+        Assert.Equal(3f, body.velocity.y);
+
+        Engine.Touch(player, Make("Ground"), new Vector2(0f, 1f));
+        Input.SetButton("Jump", false);
+        Input.SetButton("Jump", true);
+        Frames(1);
         Assert.Equal(6f, body.velocity.y);
     }
 

@@ -124,6 +124,8 @@ public class MonoBehaviour : Behaviour
     /// </summary>
     public void StartCoroutine(IEnumerator routine) => Step(routine);
 
+    public void StopAllCoroutines() => routines.Clear();
+
     private void Step(IEnumerator routine)
     {
         if (routine.MoveNext())
