@@ -4,7 +4,7 @@ public class Walking : MonoBehaviour
 {
     public float speed = 5f;
     public float jumpForce = 5f;
-    private bool facingRight = true;
+    private bool facingLeft = true;
     private bool isJumping = false;
     private float jumpTime = 0f;
     private float originalGravity;
@@ -37,11 +37,11 @@ public class Walking : MonoBehaviour
 
         animator.SetBool("isWalking", horizontal != 0f);
 
-        if (horizontal < 0f && !facingRight)
+        if (horizontal < 0f && !facingLeft)
         {
             Flip();
         }
-        else if (horizontal > 0f && facingRight)
+        else if (horizontal > 0f && facingLeft)
         {
             Flip();
         }
@@ -71,7 +71,7 @@ public class Walking : MonoBehaviour
     /// </summary>
     void Flip()
     {
-        facingRight = !facingRight;
+        facingLeft = !facingLeft;
         Vector3 scale = transform.localScale;
         scale.x *= -1;
         transform.localScale = scale;
