@@ -6,17 +6,17 @@ public class SpriteController : MonoBehaviour
 {
     private Animator animator;
     private RectTransform rect;
-    private SpriteChange Cswitcher;
+    private SpriteChange switcher;
 
     private void Awake()
     {
-        Cswitcher = GetComponent<SpriteChange>();
+        switcher = GetComponent<SpriteChange>();
         animator = GetComponent<Animator>();
         rect = GetComponent<RectTransform>();
     }
     public void Setup(Sprite sprite)
     {
-        Cswitcher.SetImage(sprite);
+        switcher.SetImage(sprite);
     }
 
     public void Show(Vector2 coords)
@@ -49,9 +49,9 @@ public class SpriteController : MonoBehaviour
     {
         // If the sprite is already current, the call is skipped, so the transition does not
         // replay.
-        if (Cswitcher.GetImage() != sprite)
+        if (switcher.GetImage() != sprite)
         {
-            Cswitcher.SwitchImage(sprite);
+            switcher.SwitchImage(sprite);
         }
     }
 }
