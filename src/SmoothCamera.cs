@@ -22,10 +22,7 @@ public class SmoothCamera : MonoBehaviour
         // Calculate the target position with the adjusted offset
         Vector3 targetPosition = target.position + offset;
 
-        // Calculate the movement amount
-        Vector3 movement = Vector3.SmoothDamp(transform.position, targetPosition, ref velocity, smoothTime);
-
-        // Apply the movement to the camera position
-        transform.position = movement;
+        // Move the camera toward the target position
+        transform.position = Vector3.SmoothDamp(transform.position, targetPosition, ref velocity, smoothTime);
     }
 }
