@@ -38,9 +38,7 @@ public class Hide : MonoBehaviour
     bool IsTouchingObject(GameObject objectToCheck)
     {
         // This measures between transform centres, not collider edges.
-        float distance = 3.5f;
-
-        return Vector2.Distance(transform.position, objectToCheck.transform.position) < distance;
+        return Vector2.Distance(transform.position, objectToCheck.transform.position) < 3.5f;
     }
 
     bool IsTouchingAnyObject()
